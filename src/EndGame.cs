@@ -20,13 +20,17 @@ public class EndGame : MonoBehaviour
 	{
 		if (Input.GetKey(KeyCode.Escape))
 		{
-			// Only time with Esc held counts. The sum is not reset on release, so separate presses
-			// add up toward the 2 seconds.
+			// Only time with Esc held counts. Releasing Esc resets the sum, so only a 2 second hold
+			// quits.
 			elapsed += Time.deltaTime;
 			if (elapsed >= 2f)
 			{
 				Application.Quit();
 			}
+		}
+		else
+		{
+			elapsed = 0;
 		}
 		
 		

@@ -55,9 +55,9 @@ public class MonsController : MonoBehaviour {
 	void Move(bool b){
 		//go to light
 		if (b) {
-			// Lerp moves a fixed fraction per frame, not scaled by time, so the approach speed
-			// depends on frame rate and stops while paused.
-			transform.position = Vector2.Lerp(transform.position, player.transform.position, chaseSpeed);
+			// Lerp moves a fixed fraction per frame, so the approach speed depends on frame rate.
+			// Scaled by timeScale, it stops while paused.
+			transform.position = Vector2.Lerp(transform.position, player.transform.position, chaseSpeed * Time.timeScale);
 		}
 		
 		//head to the character direction
@@ -81,6 +81,7 @@ public class MonsController : MonoBehaviour {
 		// Exposure must be continuous. Leaving the zone resets the timer to zero.
 		if (b) {
 			timer += Time.deltaTime;
+			DyingFX();
 			if(timer >= exposingTime){
 				Killed();
 			}

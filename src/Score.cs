@@ -18,6 +18,7 @@ public class Score : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
+		finalScore();
 		if (increaseTime) {
 			timeFloat += Time.deltaTime;
 		}
