@@ -48,7 +48,7 @@ namespace UnityEngine {
 
 		// The scene's active objects.
 		public static IEnumerable<GameObject> Objects() {
-			return scene.Where(g => g.activeInHierarchy && !g.destroyed).ToList();
+			return scene.Where(g => g.activeInHierarchy).ToList();
 		}
 
 		public static void Hold(KeyCode key) {
