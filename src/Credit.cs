@@ -29,6 +29,10 @@ public class Credit : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		// OnMouseExit fires once, so the text grows back here until its scale passes 0.3.
+		if (branchGone && transform.localScale.x < 0.3f) {
+			transform.localScale += new Vector3(1.5f,1.5f,0f) * Time.deltaTime;
+		}
 		if (StartGame) {
 			// Alpha rises 0.1 per frame, not per second, so the block is opaque after about 10
 			// frames and the level loads on the next frame.
@@ -42,6 +46,7 @@ public class Credit : MonoBehaviour {
 	}
 	
 	void OnMouseOver(){
+		branchGone = false;
 		//make the text smaller, by modifing the scale
 		//set a minimum scale to make them scale to the same size
 		if (transform.localScale.x >= 0.2f) {

@@ -81,6 +81,10 @@ public class MenuFont : MonoBehaviour {
 			if (circle.transform.localScale.x <= 1.05f) {
 				circle.transform.localScale += new Vector3(0.3f,0.3f,0f) * Time.deltaTime;
 			}
+			// The text grows back at 1.5 per second until its scale passes 1.1.
+			if (transform.localScale.x < 1.1f) {
+				transform.localScale += new Vector3(1.5f,1.5f,0f) * Time.deltaTime;
+			}
 		}
 		
 		if (StartGame) {
@@ -95,6 +99,8 @@ public class MenuFont : MonoBehaviour {
 	}
 	
 	void OnMouseOver(){
+		// Hovering again stops the fade out, so it does not cancel the fade in.
+		branchGone = false;
 		//make the text smaller, by modifing the scale
 		//set a minimum scale to make them scale to the same size
 		if (transform.localScale.x >= 1f) {
@@ -137,7 +143,7 @@ public class MenuFont : MonoBehaviour {
 	void OnMouseExit(){
 		//get back to the original scale
 		if (transform.localScale.x < 1.1f) {
-			// One frame of growth at 1.5 per second, since OnMouseExit fires once.
+			// OnMouseExit fires once, so Update goes on growing it while branchGone.
 			transform.localScale += new Vector3(1.5f,1.5f,0f) * Time.deltaTime;
 		}
 		

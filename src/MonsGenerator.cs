@@ -37,9 +37,13 @@ public class MonsGenerator : MonoBehaviour {
 			                         Random.Range(-spawnVariationX, spawnVariationX), 
 			                         transform.position.y + Random.Range(-spawnVariationY, spawnVariationY), 
 			                         transform.position.z);
-			// Points inside the light plus outOfLightArea are retried with i--. If the whole area
-			// is lit, the loop never ends.
-			if ( Vector3.Distance(v, CharController.instance.transform.position) < SpotLight.instance.getRadius() + outOfLightArea) {
+			// Points inside the light plus outOfLightArea are retried with i--. If that covers the
+			// whole area, its farthest corner included, the point is moved out to the edge instead.
+			Vector3 p = CharController.instance.transform.position;
+			float edge = SpotLight.instance.getRadius() + outOfLightArea;
+			if (new Vector3(Mathf.Abs(transform.position.x - p.x) + spawnVariationX, Mathf.Abs(transform.position.y - p.y) + spawnVariationY, 0f).magnitude <= edge) {
+				mon.Spawn(p + (v - p) * (edge / Vector3.Distance(v, p)));
+			} else if ( Vector3.Distance(v, CharController.instance.transform.position) < SpotLight.instance.getRadius() + outOfLightArea) {
 				i--;
 			} else {
 				mon.Spawn(v);

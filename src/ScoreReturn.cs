@@ -64,6 +64,10 @@ public class ScoreReturn : MonoBehaviour {
 					branchGone = false;
 				}
 			}
+			// The text grows back at 1.5 per second until its scale passes 1.1.
+			if (transform.localScale.x < 1.1f) {
+				transform.localScale += new Vector3(1.5f,1.5f,0f) * Time.deltaTime;
+			}
 		}
 		if (StartGame) {
 			// Loads as soon as the flag is set, 2 seconds after the click, without waiting for any
@@ -73,6 +77,8 @@ public class ScoreReturn : MonoBehaviour {
 	}
 	
 	void OnMouseOver(){
+		// Hovering again stops the fade out, so it does not cancel the fade in.
+		branchGone = false;
 		//make the text smaller, by modifing the scale
 		//set a minimum scale to make them scale to the same size
 		if (transform.localScale.x >= 1f) {

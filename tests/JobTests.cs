@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -239,6 +240,11 @@ public class JobTests {
 		Assert.Equal(5, Monsters().Count);
 		Assert.True(Vector3.Distance(monster.transform.position, player) > SpotLight.instance.getRadius());
 		Assert.Equal(1, Played("purr"));
+
+		// Drops widen the light past the whole screen: the lit monsters die and their replacements still spawn.
+		for (int i = 0; i < 35; i++) SpotLight.instance.lightRefill();
+		Assert.True(Task.Run(() => Engine.Wait(3.1f)).Wait(10000));
+		Assert.Equal(5, Monsters().Count);
 	}
 
 	[Fact]
