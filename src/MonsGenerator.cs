@@ -30,6 +30,8 @@ public class MonsGenerator : MonoBehaviour {
 	}
 	
 	public void monsterSpawn(int quantity) {
+		Vector3 p = CharController.instance.transform.position;
+		float edge = SpotLight.instance.getRadius() + outOfLightArea;
 		for (int i = 0; i < quantity; i ++ ) {
 			
 			//spawn monster in range 
@@ -39,11 +41,9 @@ public class MonsGenerator : MonoBehaviour {
 			                         transform.position.z);
 			// Points inside the light plus outOfLightArea are retried with i--. If that covers the
 			// whole area, its farthest corner included, the point is moved out to the edge instead.
-			Vector3 p = CharController.instance.transform.position;
-			float edge = SpotLight.instance.getRadius() + outOfLightArea;
 			if (new Vector3(Mathf.Abs(transform.position.x - p.x) + spawnVariationX, Mathf.Abs(transform.position.y - p.y) + spawnVariationY, 0f).magnitude <= edge) {
 				mon.Spawn(p + (v - p) * (edge / Vector3.Distance(v, p)));
-			} else if ( Vector3.Distance(v, CharController.instance.transform.position) < SpotLight.instance.getRadius() + outOfLightArea) {
+			} else if ( Vector3.Distance(v, p) < edge) {
 				i--;
 			} else {
 				mon.Spawn(v);
