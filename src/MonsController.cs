@@ -37,12 +37,12 @@ public class MonsController : MonoBehaviour {
 	/// </summary>
 	void LightDetect(float t){
 		//distances of monster and light
-		float Mons = gameObject.collider2D.bounds.extents.x;// monster collider
-		float Light = spotLight.getRadius();			// light radius
+		float monsExtent = gameObject.collider2D.bounds.extents.x;// monster collider
+		float lightRadius = spotLight.getRadius();			// light radius
 		Vector2 c = new Vector2(spotLight.transform.position.x, spotLight.transform.position.y);
 		distance = Vector2.Distance(c,transform.position);
 
-		float attractZone = Mons + Light + detectOffset;
+		float attractZone = monsExtent + lightRadius + detectOffset;
 		if (attractZone >= distance) {
 			isIluminated = true;
 		} 

@@ -47,8 +47,8 @@ public class SpotLight : MonoBehaviour {
 	
 	void Flickering(float t) {
 		if (flickerIntensity) {
-			float perlinNoise = t / flickerIntensityDuration * (2* Mathf.PI);
-			float c = Mathf.Cos ( perlinNoise ) * 0.5f + flickerMinIntensity;
+			float phase = t / flickerIntensityDuration * (2* Mathf.PI);
+			float c = Mathf.Cos ( phase ) * 0.5f + flickerMinIntensity;
 			light.intensity = c;
 		}
 	}
