@@ -38,7 +38,6 @@ public class Score : MonoBehaviour {
 	string TimeFormater(float t){
 		
 		// 125 seconds formats as "2:05".
-		string timeString = string.Format("{0}:{1:00}",(int)timeFloat/60, (int)timeFloat % 60);
-		return timeString;
+		return string.Format("{0}:{1:00}",(int)timeFloat/60, (int)timeFloat % 60);
 	}
 }

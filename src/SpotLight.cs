@@ -71,8 +71,7 @@ public class SpotLight : MonoBehaviour {
 	
 	public float getRadius() {
 		// get the radius of spotlight
-		float radius = Mathf.Tan(light.spotAngle / 2 * Mathf.Deg2Rad) * Mathf.Abs(transform.position.z);
-		return radius;
+		return Mathf.Tan(light.spotAngle / 2 * Mathf.Deg2Rad) * Mathf.Abs(transform.position.z);
 	}
 	
 	//method from light drop
@@ -97,8 +96,7 @@ public class SpotLight : MonoBehaviour {
 		}
 		
 		Vector3 aheadPos = target.position + lookAheadPos + Vector3.forward * offsetZ;
-		Vector3 newPos = Vector3.SmoothDamp (transform.position, aheadPos, ref currentVelocity, damping);
-		transform.position = newPos;
+		transform.position = Vector3.SmoothDamp (transform.position, aheadPos, ref currentVelocity, damping);
 		
 		lastTargetPosition = target.position;
 		
