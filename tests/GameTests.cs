@@ -10,12 +10,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, through the scenes as the example builds them and the stand-in's
-// frame loop (Engine.step is 0.02 s).
-public class JobTests {
+// One test for each thing a player does, through the scenes as the example builds them and the
+// stand-in's frame loop (Engine.step is 0.02 s).
+public class GameTests {
 	readonly StringWriter speaker = new StringWriter();
 
-	public JobTests() {
+	public GameTests() {
 		Scenes.Register();
 		Console.SetOut(speaker);
 	}
