@@ -32,6 +32,8 @@ public class MonsGenerator : MonoBehaviour {
 	public void monsterSpawn(int quantity) {
 		Vector3 p = CharController.instance.transform.position;
 		float edge = SpotLight.instance.getRadius() + outOfLightArea;
+		// True when the light plus outOfLightArea covers the whole spawn area, its farthest corner included.
+		bool covered = new Vector3(Mathf.Abs(transform.position.x - p.x) + spawnVariationX, Mathf.Abs(transform.position.y - p.y) + spawnVariationY, 0f).magnitude <= edge;
 		for (int i = 0; i < quantity; i ++ ) {
 			
 			//spawn monster in range 
@@ -40,8 +42,8 @@ public class MonsGenerator : MonoBehaviour {
 			                         transform.position.y + Random.Range(-spawnVariationY, spawnVariationY), 
 			                         transform.position.z);
 			// Points inside the light plus outOfLightArea are retried with i--. If that covers the
-			// whole area, its farthest corner included, the point is moved out to the edge instead.
-			if (new Vector3(Mathf.Abs(transform.position.x - p.x) + spawnVariationX, Mathf.Abs(transform.position.y - p.y) + spawnVariationY, 0f).magnitude <= edge) {
+			// whole area, the point is moved out to the edge instead.
+			if (covered) {
 				mon.Spawn(p + (v - p) * (edge / Vector3.Distance(v, p)));
 			} else if ( Vector3.Distance(v, p) < edge) {
 				i--;
